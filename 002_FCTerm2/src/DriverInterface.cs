@@ -333,9 +333,9 @@ namespace FCTerm2
         }
 
         /// <summary>
-        /// One write per command byte, in ascending order. The first attribute seen for a command
-        /// seeds Value with its plain value; later "size,pos,mask" attributes are shifted left by
-        /// pos, masked and ORed in, e.g. 3 with pos 4 and mask 240 adds 48.
+        /// One write per command byte, in ascending order. Every attribute is packed through its
+        /// Meta: "size" sets the whole value; "size,pos,mask" is shifted left by pos, masked and
+        /// ORed in, e.g. 3 with pos 4 and mask 240 adds 48.
         /// </summary>
         private void WriteHelper(DataSetting.ParameterContext prm)
         {
@@ -347,25 +347,24 @@ namespace FCTerm2
                 if (candidate.IndexOfKey(agent.Command) < 0)
                 {
                     candidate.Add(agent.Command, agent);
-                    agent.Value = Convert.ToInt32(a.Value);
                 }
                 else
                 {
-                    ParameterAgent match = candidate[agent.Command];
-                    match.ParameterAttributes.Add(a);
-                    if (meta_str.Length == 1)
-                    {
-                        match.Value = Convert.ToInt32(a.Value);
-                    }
-                    else if (meta_str.Length == 3)
-                    {
-                        int mask   = Convert.ToInt32(meta_str[2]);
-                        int pos    = Convert.ToInt32(meta_str[1]);
-                        int value  = Convert.ToInt32(a.Value); // 設定する内容
-                        value     <<= pos;
-                        value     &= mask;
-                        match.Value |= value;
-                    }
+                    candidate[agent.Command].ParameterAttributes.Add(a);
+                }
+                ParameterAgent match = candidate[agent.Command];
+                if (meta_str.Length == 1)
+                {
+                    match.Value = Convert.ToInt32(a.Value);
+                }
+                else if (meta_str.Length == 3)
+                {
+                    int mask   = Convert.ToInt32(meta_str[2]);
+                    int pos    = Convert.ToInt32(meta_str[1]);
+                    int value  = Convert.ToInt32(a.Value); // 設定する内容
+                    value     <<= pos;
+                    value     &= mask;
+                    match.Value |= value;
                 }
             }
 

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
-using Microsoft.Windows.Controls.Ribbon;
+using System.Windows.Controls.Ribbon;
 using FCTerm2.Properties;
 
 namespace FCTerm2
@@ -172,7 +172,7 @@ namespace FCTerm2
         private void ExecutedExportCommand(object sender, ExecutedRoutedEventArgs e)
         {
             SaveFileDialog sfd = new SaveFileDialog();
-            sfd.Filter = Resources.CsvFileFilter;
+            sfd.Filter = Properties.Resources.CsvFileFilter;
 
             // Cancelling the dialog returns false, and nothing is written.
             if (sfd.ShowDialog() == false)
