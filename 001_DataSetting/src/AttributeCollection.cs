@@ -27,9 +27,9 @@ namespace DataSetting
         }
 
         /// <summary>
-        /// Keeps a subscription to each member's ChangeParameter so the collection can re-raise it;
-        /// Reset and Replace are not handled, so items swapped in those ways are not wired or
-        /// unwired.
+        /// Keeps a subscription to each member's ChangeParameter so the collection can re-raise it,
+        /// and hands each added member the Parameters; Reset and Replace are not handled, so items
+        /// swapped in those ways are not wired or unwired.
         /// </summary>
         void AttributeCollection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -39,6 +39,7 @@ namespace DataSetting
                     foreach (var item in e.NewItems)
                     {
                         (item as ParameterAttribute).ChangeParameter += new Action<ChangeParameterArg>(b_ChangeParameter);
+                        (item as ParameterAttribute).CurrentParameters = _parameters;
                     }
                     break;
                 case NotifyCollectionChangedAction.Remove:
@@ -101,7 +102,7 @@ namespace DataSetting
 
         /// <summary>
         /// Setting this hands the same parameter collection to every attribute already in the list;
-        /// attributes added later do not receive it.
+        /// attributes added later receive it when they are added.
         /// </summary>
         public ParameterCollection Parameters
         {
@@ -207,9 +208,9 @@ namespace DataSetting
         /// </summary>
         static string makeLocalizationPath(string path, CultureInfo ci)
         {
-            // Uses only the file name without its folder, so the CSV is looked up relative to the
-            // working directory. For example, params.xml with ja-JP gives params.ja-JP.csv.
-            return Path.GetFileNameWithoutExtension(path) + "." + ci.ToString() + ".csv";
+            // The CSV lies beside the XML. For example, dir\params.xml with ja-JP gives
+            // dir\params.ja-JP.csv.
+            return Path.Combine(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + "." + ci.ToString() + ".csv");
         }
 
         ///<summary>

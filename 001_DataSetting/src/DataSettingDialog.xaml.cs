@@ -57,10 +57,11 @@ namespace DataSetting
 			if (result == false)
 				return;
 
-			// Loading replaces both Attributes and DataContext. Save writes whatever DataContext
-			// holds.
+			// Loading replaces Attributes, DataContext and the list's source. Save writes whatever
+			// DataContext holds.
 			Attributes = AttributeCollection.LoadPath(dlg.FileName);
 			this.DataContext = Attributes;
+			dataGridItemList.ItemsSource = Attributes;
 		}
 
 		private void dataGridItemList_SelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)

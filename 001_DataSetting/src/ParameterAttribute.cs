@@ -110,7 +110,7 @@ namespace DataSetting
 
         public string GetRestrictionMessage()
         {
-			return "";
+			return ValueError;
         }
 
         public event Action<ChangeParameterArg> ChangeParameter;

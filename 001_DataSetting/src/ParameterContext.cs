@@ -44,7 +44,12 @@ namespace DataSetting
             get { return attributes; }
             set
             {
+                if (attributes != null)
+                {
+                    attributes.ChangeParameter -= Attributes_ChangeParameter;
+                }
                 attributes = value;
+                attributes.ChangeParameter += Attributes_ChangeParameter;
                 // Assigning Attributes discards all current values and refills them with defaults.
                 // Parameters must be set first.
                 Parameters.Clear();
@@ -56,6 +61,11 @@ namespace DataSetting
         public void SettingDefault()
         {
             Attributes.SettingDefault(Parameters);
+        }
+
+        private void Attributes_ChangeParameter(ChangeParameterArg obj)
+        {
+            if (ChangeParameter != null) { ChangeParameter(obj); }
         }
 
         public event Action<ChangeParameterArg> ChangeParameter;

@@ -24,7 +24,7 @@ namespace DataSetting
         /// <summary>
         /// Trims the default value; a null Default would throw here.
         /// </summary>
-        public string DefaultText { get { return String.Format(Properties.Resources.DefaultEqual, ParameterAttribute.Default.Trim()); } }
+        public string DefaultText { get { return String.Format("{0}{1}", Properties.Resources.DefaultEqual, ParameterAttribute.Default.Trim()); } }
         public string RestrictionMessage
         {
             get
