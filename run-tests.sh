@@ -14,5 +14,5 @@ trap 'kill $socat_pid $drive_pid 2>/dev/null; rm -rf "$line"' EXIT
 socat pty,rawer,link="$line/prog" pty,rawer,link="$line/drive" & socat_pid=$!
 for i in $(seq 50); do [ -e "$line/prog" ] && [ -e "$line/drive" ] && break; sleep 0.1; done
 LD_PRELOAD="$shim" mono stubs/DriveStub/bin/Debug/net48/DriveStub.exe "$line/drive" 5 47 & drive_pid=$!
-sleep 1
+for i in $(seq 100); do ls -l /proc/$drive_pid/fd 2>/dev/null | grep -q "$(readlink "$line/drive")" && break; sleep 0.1; done
 LD_PRELOAD="$shim" FCTERM2_PORT="$line/prog" dotnet test FCTerm2.sln --no-build
