@@ -89,12 +89,13 @@ namespace DataSetting
             }
 
             // Overwrites any existing file and writes UTF-8.
-            StreamWriter sw = new StreamWriter(path, false, System.Text.Encoding.UTF8);
-            foreach (var a in strL)
+            using (StreamWriter sw = new StreamWriter(path, false, System.Text.Encoding.UTF8))
             {
-                sw.WriteLine(a);
+                foreach (var a in strL)
+                {
+                    sw.WriteLine(a);
+                }
             }
-            sw.Close();
 
         }
 
@@ -136,9 +137,10 @@ namespace DataSetting
         {
             // Creating the file truncates any existing content before writing.
             XmlSerializer xs = new XmlSerializer(typeof(AttributeCollection));
-            FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
-            xs.Serialize(fs, an);
-            fs.Close();
+            using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write))
+            {
+                xs.Serialize(fs, an);
+            }
         }
 
         /// <summary>

@@ -57,11 +57,13 @@ namespace DataSetting
 			if (result == false)
 				return;
 
-			// Loading replaces Attributes, DataContext and the list's source. Save writes whatever
+			// Loading replaces Attributes, DataContext and the list's source, and empties the
+			// select-list grid until a row of the new list is selected. Save writes whatever
 			// DataContext holds.
 			Attributes = AttributeCollection.LoadPath(dlg.FileName);
 			this.DataContext = Attributes;
 			dataGridItemList.ItemsSource = Attributes;
+			dataGridSelectList.ItemsSource = null;
 		}
 
 		private void dataGridItemList_SelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)

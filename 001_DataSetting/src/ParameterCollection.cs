@@ -36,12 +36,13 @@ namespace DataSetting
 		{
 			var ser = new XmlSerializer(typeof(ParameterCollection));
 			//書き込むファイルを開く
-			var fs = new FileStream(
+			using (var fs = new FileStream(
 					path,
 					FileMode.Create,
-					FileAccess.Write);
-			ser.Serialize(fs, pc);
-			fs.Close();
+					FileAccess.Write))
+			{
+				ser.Serialize(fs, pc);
+			}
 		}
 
 		public static ParameterCollection Load(string path)
@@ -52,11 +53,10 @@ namespace DataSetting
 
 			var xs = new XmlSerializer(typeof(ParameterCollection));
 			//読み込んだファイルを用いてオブジェクトにデータを格納する
-			var fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-			var o = (ParameterCollection)xs.Deserialize(fs);
-			fs.Close();
-
-			return o;
+			using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+			{
+				return (ParameterCollection)xs.Deserialize(fs);
+			}
 		}
 	}
 }
