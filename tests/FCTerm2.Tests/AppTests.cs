@@ -11,7 +11,7 @@ public class AppTests
     [Fact]
     public void StartupUriFindsItsPageInTheProgram()
     {
-        var app = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../002_FCTerm2/src/App.xaml"));
+        var app = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../FCTerm2/App.xaml"));
         var startup = (string)app.Root.Attribute("StartupUri");
         // WPF は相対の StartupUri をアプリケーションのルートから解決する
         var root = new Uri("http://application/");
