@@ -19,15 +19,15 @@ namespace DataSetting
 		{
 			InitializeComponent();
 			Attributes = new AttributeCollection();
-			this.Loaded += IniEdit_Loaded;
+			this.Loaded += DataSettingDialog_Loaded;
 		}
 
-		private void IniEdit_Loaded(object sender, RoutedEventArgs e)
+		private void DataSettingDialog_Loaded(object sender, RoutedEventArgs e)
 		{
 			this.DataContext = Attributes;
 			dataGridItemList.ItemsSource = Attributes;
 			// Only specific cultures are listed, e.g. en-US but not neutral en.
-			lalCombobox.ItemsSource = System.Globalization.CultureInfo.GetCultures(CultureTypes.SpecificCultures);
+			cultureCombobox.ItemsSource = System.Globalization.CultureInfo.GetCultures(CultureTypes.SpecificCultures);
 		}
 
 		public AttributeCollection Attributes { get; set; }
@@ -118,7 +118,7 @@ namespace DataSetting
 		private void Button_Click_6(object sender, RoutedEventArgs e)
 		{
 			// Export is refused until a culture is chosen.
-			if (!(lalCombobox.SelectedItem is CultureInfo))
+			if (!(cultureCombobox.SelectedItem is CultureInfo))
 			{
 				System.Windows.MessageBox.Show("Select culture");
 				return;

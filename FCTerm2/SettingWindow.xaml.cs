@@ -11,48 +11,48 @@ namespace FCTerm2
         {
             InitializeComponent();
 
-            Loaded += new RoutedEventHandler(SelectPort_Loaded);
+            Loaded += new RoutedEventHandler(SettingWindow_Loaded);
         }
 
         /// <summary>
         /// Fills the list, then sets the OK state directly, because no selection event fires when
         /// the saved port is absent.
         /// </summary>
-        private void SelectPort_Loaded(object sender, RoutedEventArgs e)
+        private void SettingWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            btn1_Click(this, new RoutedEventArgs());
-            lst0_SelectionChanged(this, null);
+            btnRefresh_Click(this, new RoutedEventArgs());
+            lstPort_SelectionChanged(this, null);
         }
 
-        private void btn0_Click(object sender, RoutedEventArgs e)
+        private void btnOK_Click(object sender, RoutedEventArgs e)
         {
             // Never null here, since OK is disabled while nothing is selected. The next drive
             // operation picks up the saved name.
-            Properties.Settings.Default.Port = lst0.SelectedValue as string;
+            Properties.Settings.Default.Port = lstPort.SelectedValue as string;
             Properties.Settings.Default.Save();
             Close();
         }
 
-        private void btn3_Click(object sender, RoutedEventArgs e)
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             Close();
         }
 
-        private void btn1_Click(object sender, RoutedEventArgs e)
+        private void btnRefresh_Click(object sender, RoutedEventArgs e)
         {
             // Clearing drops the selection, which disables OK until a matching port is reselected.
-            lst0.Items.Clear();
+            lstPort.Items.Clear();
             foreach (var serial in SerialPort.GetPortNames())
             {
-                lst0.Items.Add(serial);
+                lstPort.Items.Add(serial);
                 if (serial == Properties.Settings.Default.Port)
                 {
-                    lst0.SelectedIndex = lst0.Items.Count - 1;
+                    lstPort.SelectedIndex = lstPort.Items.Count - 1;
                 }
             }
         }
 
-        private void btn2_Click(object sender, RoutedEventArgs e)
+        private void btnDeviceManager_Click(object sender, RoutedEventArgs e)
         {
             System.Diagnostics.Process.Start("devmgmt.msc");
         }
@@ -60,14 +60,14 @@ namespace FCTerm2
         /// <summary>
         ///  nothing selected -> disable OK
         /// </summary>
-        private void lst0_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void lstPort_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (lst0.SelectedIndex == -1)
+            if (lstPort.SelectedIndex == -1)
             {
-                btn0.IsEnabled = false;
+                btnOK.IsEnabled = false;
                 return;
             }
-            btn0.IsEnabled = true;
+            btnOK.IsEnabled = true;
         }
     }
 }
