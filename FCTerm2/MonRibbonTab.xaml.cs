@@ -28,7 +28,7 @@ namespace FCTerm2
         /// <summary>
         /// 測定開始／停止 コマンド
         /// </summary>
-        public static readonly RoutedCommand SratStopCommand = new RoutedCommand("SratStopCommand", typeof(MonRibbonTab));
+        public static readonly RoutedCommand StartStopCommand = new RoutedCommand("StartStopCommand", typeof(MonRibbonTab));
         /// <summary>
         /// 1回測定 コマンド
         /// </summary>
@@ -104,9 +104,9 @@ namespace FCTerm2
         public void initCommandBindings(CommandBindingCollection cbc)
         {
             //  停止／測定開始 ルーテッドコマンドのバインディング
-            cbc.Add(new CommandBinding(SratStopCommand, ExecutedSratStopCommand, CanExecutedSratStopCommand));
+            cbc.Add(new CommandBinding(StartStopCommand, ExecutedStartStopCommand, CanExecutedStartStopCommand));
             //  1回測定 ルーテッドコマンドのバインディング
-            cbc.Add(new CommandBinding(SingleCommand, ExecutedSingleCommand, CanExecutedSratStopCommand));
+            cbc.Add(new CommandBinding(SingleCommand, ExecutedSingleCommand, CanExecutedStartStopCommand));
             //  エクスポート ルーテッドコマンドのバインディング
             cbc.Add(new CommandBinding(ExportCommand, ExecutedExportCommand, CanExecutedExportCommand));
         }
@@ -116,7 +116,7 @@ namespace FCTerm2
         /// </summary>
         /// <param name="sender">イベント発生元</param>
         /// <param name="e">実行イベントバインドデータ</param>
-        private void ExecutedSratStopCommand(object sender, ExecutedRoutedEventArgs e)
+        private void ExecutedStartStopCommand(object sender, ExecutedRoutedEventArgs e)
         {
             // The toggle button has already flipped its IsChecked before the command runs.
             // IsChecked is nullable, and a null value counts as stopped.
@@ -152,7 +152,7 @@ namespace FCTerm2
         /// </summary>
         /// <param name="sender">イベント発生元</param>
         /// <param name="e">実行可否判定イベントバインドデータ</param>
-        private void CanExecutedSratStopCommand(object sender, CanExecuteRoutedEventArgs e)
+        private void CanExecutedStartStopCommand(object sender, CanExecuteRoutedEventArgs e)
         {
             //  トリガモードが選択されていない時は実行不可
             e.CanExecute = false;
