@@ -119,16 +119,15 @@ namespace FCTerm2
             {
                 throw new Exception("exec command");
             }
-            int value = 0;
-            value = rcv[3];
+            int value = rcv[3];
             if (rcv[0] == 5)
             {
-                return (int)((ushort)value);
+                return value;
             }
             value |= rcv[4] << 8;
             if (rcv[0] == 6)
             {
-                return (int)((short)value);
+                return (short)value;
             }
             value |= rcv[5] << 16;
             value |= rcv[6] << 24;

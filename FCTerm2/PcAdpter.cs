@@ -197,8 +197,7 @@ namespace FCTerm2
             byte[] recv = new byte[(byte)pktlen];
             recv[0]     = (byte)pktlen;
 
-            DateTime timer = DateTime.Now;
-            timer = timer.AddMilliseconds(700);
+            DateTime timer = DateTime.Now.AddMilliseconds(700);
             while (true)
             {
                 if (Port.BytesToRead >= pktlen - 1)
