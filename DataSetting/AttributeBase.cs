@@ -57,7 +57,7 @@ namespace DataSetting
 
 		public static readonly DependencyProperty ViewLevelProperty =
 				DependencyProperty.Register(
-						" ViewLevel", typeof(ViewLevel), typeof(AttributeBase), new PropertyMetadata(ViewLevel.User)
+						"ViewLevel", typeof(ViewLevel), typeof(AttributeBase), new PropertyMetadata(ViewLevel.User)
 				);
 		public ViewLevel ViewLevel
 		{
